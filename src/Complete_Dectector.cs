@@ -48,12 +48,11 @@ public class Complete_Dectector : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider tagged "Driver" counts as finishing, and nothing stops a second entry from
-    /// running the reward again.
+    /// Any collider tagged "Driver" counts as finishing; only the first entry runs the reward.
     /// </summary>
     void OnTriggerEnter(Collider obj)
     {
-        if (obj.gameObject.tag == "Driver")
+        if (obj.gameObject.tag == "Driver" && !is_completed)
         {
             is_completed = true;
             celebrations.SetActive(true);

@@ -56,9 +56,9 @@ public class Fall_Detector : MonoBehaviour
     void OnTriggerEnter(Collider obj)
     {
         
-        // Unlike the stuck path, this trigger has no once-only guard, so each entry starts another
-        // delayed ad attempt.
-        if(obj.gameObject.tag == "Driver")
+        // Like the stuck path, only the first entry starts the delayed ad, even with several
+        // tagged colliders.
+        if(obj.gameObject.tag == "Driver" && !mission_failed.activeInHierarchy)
         {
             AudioListener.volume = 0;
             mission_failed.SetActive(true);

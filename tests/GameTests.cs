@@ -212,7 +212,8 @@ public class GameTests
     public void FinishingShowsTheSuccessPanelPaysAndOpensTheNextLevel()
     {
         Drive(1, "50");
-        var passed = Play("enter complete car", "wait 0.1", "show");
+        // A second entry, or a second tagged collider, pays nothing more.
+        var passed = Play("enter complete car", "enter complete car", "wait 0.1", "show");
         Assert.Contains("mission_passed", passed);
         Assert.Contains("stars[2]", passed);
         Assert.Contains("banner hidden", passed);

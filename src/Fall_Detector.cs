@@ -117,6 +117,8 @@ public class Fall_Detector : MonoBehaviour
     IEnumerator p_delay()
     {
         yield return new WaitForSeconds(0.1f);
+        // Resume during the wait closed the panel: the game goes on.
+        if (!mission_paused.activeInHierarchy) yield break;
         AudioListener.volume = 0;
         AdsManager.defaultManager.HideBanner();
         // Skipped if a button was pressed or the pause panel closed during the 0.1 second wait.

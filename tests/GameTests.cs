@@ -257,6 +257,10 @@ public class GameTests
         Assert.DoesNotContain("mission_paused", resumed);
         Assert.Contains("banner shown: banner", resumed);
         Assert.Contains("scene Gameplay, timeScale 1, volume 1", resumed);
+
+        var quick = Play("click Fall_Detector paused", "click Fall_Detector resume", "wait 0.2", "show");
+        Assert.DoesNotContain("banner hidden", quick);
+        Assert.Contains("scene Gameplay, timeScale 1, volume 1", quick);
     }
 
     [Fact]

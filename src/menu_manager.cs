@@ -114,6 +114,7 @@ AdsManager.defaultManager.ShowBanner();
     }
     public void quit_yes()
     {
+        PlayerPrefs.Save();
         System.Diagnostics.Process.GetCurrentProcess().Kill();
     }
     public void quit_no()

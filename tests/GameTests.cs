@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -292,6 +293,20 @@ public class GameTests
         var back = Play("click menu_manager quit_no", "show");
         Assert.Contains("Main_Menu", back);
         Assert.DoesNotContain("Exit_Menu", back);
+
+        // Yes ends the process, so the example runs as its own; what was set is saved first.
+        var saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        var start = new ProcessStartInfo("dotnet", typeof(Program).Assembly.Location) { RedirectStandardInput = true, RedirectStandardOutput = true };
+        start.Environment["PLAYERPREFS_PATH"] = saved;
+        using (var game = Process.Start(start))
+        {
+            game.StandardInput.Write("wait 2.1\nclick menu_manager set_controls steering\nclick menu_manager quit_yes\n");
+            game.StandardInput.Close();
+            game.StandardOutput.ReadToEnd();
+            game.WaitForExit();
+        }
+        Assert.Contains("\"control\":2", File.ReadAllText(saved));
+        File.Delete(saved);
     }
 
     [Fact]

@@ -32,7 +32,7 @@ public class stucker : MonoBehaviour
         {
             st = 0.0f;
             own_detector = false;
-            StopCoroutine(waiting());
+            StopAllCoroutines();
         }
     }
     /// <summary>

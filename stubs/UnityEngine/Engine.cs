@@ -10,6 +10,7 @@ namespace UnityEngine
     {
         class Routine
         {
+            public MonoBehaviour owner;
             public IEnumerator body;
             public object wait;
             public double until;
@@ -101,16 +102,16 @@ namespace UnityEngine
             objects.Add(gameObject);
         }
 
-        internal static void StartCoroutine(IEnumerator body)
+        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
         {
-            var routine = new Routine { body = body };
+            var routine = new Routine { owner = owner, body = body };
             routines.Add(routine);
             Step(routine);
         }
 
-        internal static void StopCoroutine(IEnumerator body)
+        internal static void StopAllCoroutines(MonoBehaviour owner)
         {
-            routines.RemoveAll(r => r.body == body);
+            routines.RemoveAll(r => r.owner == owner);
         }
 
         static void Load(int index)

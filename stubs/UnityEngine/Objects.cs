@@ -107,12 +107,12 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine)
         {
-            Engine.StartCoroutine(routine);
+            Engine.StartCoroutine(this, routine);
         }
 
-        public void StopCoroutine(IEnumerator routine)
+        public void StopAllCoroutines()
         {
-            Engine.StopCoroutine(routine);
+            Engine.StopAllCoroutines(this);
         }
     }
 

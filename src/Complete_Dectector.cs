@@ -20,9 +20,6 @@ public class Complete_Dectector : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Touches the ads singleton early so a missing manager shows up at scene start rather than
-        // at the finish.
-        AdsManager instance = AdsManager.defaultManager; // Get reference to ads script
         mission_passed.SetActive(false);
         is_completed = false;
         celebrations.SetActive(false);

@@ -24,7 +24,6 @@ public class Fall_Detector : MonoBehaviour
     void Start()
     {
         
-        AdsManager instance = AdsManager.defaultManager; // Get reference to ads script
         mission_failed.SetActive(false);
         mission_paused.SetActive(false);
         // Restores sound and time on scene load, because a previous end screen left both near

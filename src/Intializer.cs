@@ -32,7 +32,6 @@ public class Intializer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		AdsManager defaultManager = AdsManager.defaultManager;
 		AdsManager.defaultManager.ShowBanner();
 
 		// Restores normal speed in case the previous scene left time paused or slowed.

@@ -9,7 +9,6 @@ using UnityEngine.SceneManagement;
 public class load : MonoBehaviour {
 
 	void Start () {
-		AdsManager defaultManager = AdsManager.defaultManager;
 		AdsManager.defaultManager.Start_Loading_Ad ();
 		StartCoroutine (loading ());
 	}

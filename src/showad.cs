@@ -8,7 +8,6 @@ public class showad : MonoBehaviour
     public static bool l;
     void Start()
     {
-        AdsManager adsMan = AdsManager.defaultManager;
         l = true;
 
         AdsManager.defaultManager.Start_Loading_Ad();

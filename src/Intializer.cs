@@ -82,64 +82,64 @@ public class Intializer : MonoBehaviour {
 	
 	void set_road(int i){
 		if (i == 1) {
-			GameObject temp= Instantiate(road_network[1]) as GameObject;
+			GameObject temp= Instantiate(road_network[1]);
 			temp.transform.parent = levels;
 		} else if (i == 2) {
-			GameObject temp= Instantiate(road_network[2]) as GameObject;
+			GameObject temp= Instantiate(road_network[2]);
 			temp.transform.parent = levels;
 		} else if (i == 3) {
-			GameObject temp= Instantiate(road_network[3]) as GameObject;
+			GameObject temp= Instantiate(road_network[3]);
 			temp.transform.parent = levels;
 		} else if (i == 4) {
-			GameObject temp= Instantiate(road_network[4]) as GameObject;
+			GameObject temp= Instantiate(road_network[4]);
 			temp.transform.parent = levels;
 		} else if (i == 5) {
-			GameObject temp= Instantiate(road_network[5]) as GameObject;
+			GameObject temp= Instantiate(road_network[5]);
 			temp.transform.parent = levels;
 		} else if (i == 6) {
-			GameObject temp= Instantiate(road_network[6]) as GameObject;
+			GameObject temp= Instantiate(road_network[6]);
 			temp.transform.parent = levels;
 		} else if (i == 7) {
-			GameObject temp= Instantiate(road_network[7]) as GameObject;
+			GameObject temp= Instantiate(road_network[7]);
 			temp.transform.parent = levels;
 		} else if (i == 8) {
-			GameObject temp= Instantiate(road_network[8]) as GameObject;
+			GameObject temp= Instantiate(road_network[8]);
 			temp.transform.parent = levels;
 		} else if (i == 9) {
-			GameObject temp= Instantiate(road_network[9]) as GameObject;
+			GameObject temp= Instantiate(road_network[9]);
 			temp.transform.parent = levels;
 		} else if (i == 10) {
-			GameObject temp= Instantiate(road_network[10]) as GameObject;
+			GameObject temp= Instantiate(road_network[10]);
 			temp.transform.parent = levels;
 		} else if (i == 11) {
-			GameObject temp= Instantiate(road_network[11]) as GameObject;
+			GameObject temp= Instantiate(road_network[11]);
 			temp.transform.parent = levels;
 		} else if (i == 12) {
-			GameObject temp= Instantiate(road_network[12]) as GameObject;
+			GameObject temp= Instantiate(road_network[12]);
 			temp.transform.parent = levels;
 		} else if (i == 13) {
-			GameObject temp= Instantiate(road_network[13]) as GameObject;
+			GameObject temp= Instantiate(road_network[13]);
 			temp.transform.parent = levels;
 		} else if (i == 14) {
-			GameObject temp= Instantiate(road_network[14]) as GameObject;
+			GameObject temp= Instantiate(road_network[14]);
 			temp.transform.parent = levels;
 		} else if (i == 15) {
-			GameObject temp= Instantiate(road_network[15]) as GameObject;
+			GameObject temp= Instantiate(road_network[15]);
 			temp.transform.parent = levels;
 		} else if (i == 16) {
-			GameObject temp= Instantiate(road_network[16]) as GameObject;
+			GameObject temp= Instantiate(road_network[16]);
 			temp.transform.parent = levels;
 		} else if (i == 17) {
-			GameObject temp= Instantiate(road_network[17]) as GameObject;
+			GameObject temp= Instantiate(road_network[17]);
 			temp.transform.parent = levels;
 		} else if (i == 18) {
-			GameObject temp= Instantiate(road_network[18]) as GameObject;
+			GameObject temp= Instantiate(road_network[18]);
 			temp.transform.parent = levels;
 		} else if (i == 19) {
-			GameObject temp= Instantiate(road_network[19]) as GameObject;
+			GameObject temp= Instantiate(road_network[19]);
 			temp.transform.parent = levels;
 		} else if (i == 20) {
-			GameObject temp= Instantiate(road_network[20]) as GameObject;
+			GameObject temp= Instantiate(road_network[20]);
 			temp.transform.parent = levels;
 		}
 	}

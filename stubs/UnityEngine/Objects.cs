@@ -13,12 +13,12 @@ namespace UnityEngine
         public string name { get; set; }
 
         /// <summary>A copy of a GameObject in the current scene, with its tag and active state.</summary>
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            var source = (GameObject)original;
+            var source = original as GameObject;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.SetActive(source.activeSelf);
-            return copy;
+            return copy as T;
         }
     }
 

@@ -3,12 +3,12 @@ using System.Collections;
 
 public class stucker : MonoBehaviour
 {
-    private float st;
+    private float stuck_time;
     public static bool stuck_detector;
     private bool own_detector;
     void Start()
     {
-        st = 0.0f;
+        stuck_time = 0.0f;
         stuck_detector = false;
         own_detector = false;
         PlayerPrefs.SetInt("abc",0);
@@ -30,7 +30,7 @@ public class stucker : MonoBehaviour
     {
         if (obj.gameObject.tag == "stucker")
         {
-            st = 0.0f;
+            stuck_time = 0.0f;
             own_detector = false;
             StopAllCoroutines();
         }
